@@ -1,0 +1,37 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Shows the black fade once no object tagged "Zombie" is left, and offers restart actions for the
+/// buttons.
+/// </summary>
+public class GameOver : MonoBehaviour
+{
+    public GameObject blackFade;
+
+    // Update is called once per frame
+    void Update()
+    {
+        GameObject[] game = GameObject.FindGameObjectsWithTag("Zombie");
+
+        if(game.Length <= 0)
+        {
+            // Runs every frame while no zombie is left; only the first activation sets off the
+            // fade's OnEnable.
+            blackFade.SetActive(true);
+        }
+    }
+
+    public void RestartScene()
+    {
+        string str = SceneManager.GetActiveScene().name;
+        // Reloads the current scene by name, which resets all state in it.
+        SceneManager.LoadScene(str);
+    }
+
+    public void RestartGame()
+    {
+        // Needs a scene named "Title" in the build settings.
+        SceneManager.LoadScene("Title");
+    }
+}

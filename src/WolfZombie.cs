@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Meant to spawn two zombies on hitting a brick while Flag is set; the flag is never cleared.
+/// </summary>
+public class WolfZombie : MonoBehaviour {
+
+    
+    public GameObject Zombie;
+    bool Flag;
+	// Use this for initialization
+	void Start () {
+        Flag = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+    private void OnCollision2DEnter(Collision2D other)
+    {
+        if (other.gameObject.tag == "Renga" && Flag)
+        {
+            Instantiate(Zombie, this.transform.position, Quaternion.identity);
+            Instantiate(Zombie, this.transform.position, Quaternion.identity);
+
+        }
+    }
+}
