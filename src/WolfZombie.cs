@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Meant to spawn two zombies on hitting a brick while Flag is set; the flag is never cleared.
+/// Spawns two zombies each time it bumps a brick ("Renga") while Flag is set; the flag is never cleared.
 /// </summary>
 public class WolfZombie : MonoBehaviour {
 
@@ -17,7 +17,7 @@ public class WolfZombie : MonoBehaviour {
 	void Update () {
 		
 	}
-    private void OnCollision2DEnter(Collision2D other)
+    private void OnCollisionEnter2D(Collision2D other)
     {
         if (other.gameObject.tag == "Renga" && Flag)
         {

@@ -11,6 +11,7 @@ public class ZombieItem : MonoBehaviour
     {
         if (heldItem != null && !gameObject.GetComponent<ZombieSelected>().getSelected()) {
             heldItem.transform.parent = null;
+            heldItem = null;
         }
     }
 
@@ -22,6 +23,7 @@ public class ZombieItem : MonoBehaviour
             if (other.transform.parent == null || !other.transform.parent.GetComponent<ZombieSelected>().getSelected())
             {
                 other.transform.parent = transform;
+                heldItem = other.gameObject;
                 // The item snaps onto the zombie's position.
                 other.transform.position = transform.position;
             }

@@ -1,0 +1,141 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// J1 to J4 and J26: selecting, sending and carrying, infecting, humans that flee or come.
+public class HordeTests : StageTest
+{
+    [Fact]
+    public void DragBoxSelectsTheZombiesItTouchesUntilTheNextPress()
+    {
+        Stage.Controls();
+        var zombie = Stage.Zombie(-4, 0, 2);
+        var far = Stage.Zombie(4, 0, 0);
+        Engine.Frame();
+        var unselected = zombie.GetComponent<SpriteRenderer>().color;
+        Input.mousePosition = Stage.Screen(-5, 1);
+        Input.PressMouse(0);
+        Engine.Frame();
+        Input.mousePosition = Stage.Screen(-3, -1);
+        Engine.Frame();
+        var box = GameObject.FindGameObjectWithTag("Drag");
+        Assert.Equal("GameController", box.transform.parent.name);
+        AssertAt(-4, 0, box.transform);
+        Assert.Equal(-2, box.transform.localScale.y, 0.01f);
+        Input.ReleaseMouse(0);
+        Engine.Frame();
+        Assert.Null(GameObject.FindGameObjectWithTag("Drag"));
+        Assert.True(zombie.getSelected() && !far.getSelected());
+        Assert.Equal("Zombies", zombie.transform.parent.name);
+        Assert.Equal(zombie.SelectedColor, zombie.GetComponent<SpriteRenderer>().color);
+        Assert.Equal(3, zombie.getZombieLength());
+
+        DragBox(0, 4, 1, 3);
+        Engine.Frame();
+        Assert.False(zombie.getSelected() || far.getSelected());
+        Assert.Null(zombie.transform.parent);
+        Assert.Equal(unselected, zombie.GetComponent<SpriteRenderer>().color);
+    }
+
+    [Fact]
+    public void RightClickSendsTheSelectedZombiesUntilNearOrAtAWall()
+    {
+        Stage.Controls();
+        var walker = Stage.Zombie(-4, 0, 0);
+        var stayer = Stage.Zombie(-4, 3, 0);
+        Stage.Object("Wall", 3.5f, -3, "Wall", 1);
+        Engine.Frame();
+        DragBox(-5, 1, -3, -1);
+        Click(4, 0, 1);
+        Engine.Run(3);
+        AssertAt(3.5f, 0, walker);
+        var animator = walker.GetComponent<Animator>();
+        Assert.Equal((1f, 0f), (animator.GetFloat("Direction_X"), animator.GetFloat("Direction_Y")));
+        AssertAt(-4, 3, stayer);
+
+        Click(3.5f, -8, 1);
+        Engine.Run(3);
+        AssertAt(3.5f, -2.5f, walker);
+    }
+
+    [Fact]
+    public void ZombieAsLongAsTheHumanInfectsIt()
+    {
+        var counter = Stage.Counter(2, Stage.Controls().gameObject);
+        var humans = Stage.Object("Humans");
+        var human = Stage.Human(2, 0, counter, humans.transform);
+        Stage.Human(2, 5, counter, humans.transform);
+        var blood = human.greenBloodSprite.GetComponent<Animator>();
+        var zombie = Stage.Zombie(-2, 0, 1);
+        Engine.Frame();
+        DragBox(-3, 1, -1, -1);
+        Click(2, 0, 1);
+        Engine.Run(0.8f);
+        Assert.True(human == null && zombie != null);
+        Assert.Equal("BloodSplatter", blood.playedState);
+        Assert.Equal(1, counter.enemyCount);
+        AssertAt(2, 0, GameObject.Find("Zombie(Clone)").transform);
+        Assert.NotNull(GameObject.Find("KansenEffect(Clone)"));
+        Engine.Run(1.8f);
+        Assert.Null(GameObject.Find("KansenEffect(Clone)"));
+    }
+
+    [Fact]
+    public void ShorterZombieThatBumpsAHumanIsDestroyed()
+    {
+        var counter = Stage.Counter(1, Stage.Controls().gameObject);
+        var human = Stage.Human(2, 0, counter);
+        human.Power = 2;
+        var zombie = Stage.Zombie(-2, 0, 1);
+        Engine.Frame();
+        zombie.transform.position = new Vector3(2, 0);
+        Engine.Run(0.3f);
+        Assert.True(zombie == null && human != null);
+        Assert.Equal(1, counter.enemyCount);
+    }
+
+    [Fact]
+    public void HumanHit1InfectsLikeItsTwin()
+    {
+        var counter = Stage.Counter(1, Stage.Controls().gameObject);
+        var twin = Stage.Human(2, 0, counter);
+        var g = Stage.Object("Human1", 2, 0, "Human", 1);
+        var human = g.AddComponent<HumanHit1>();
+        (human.Zombie, human.enemyCounterObject, human.greenBloodSprite, human.kansenEffect) =
+            (twin.Zombie, twin.enemyCounterObject, twin.greenBloodSprite, twin.kansenEffect);
+        Object.Destroy(twin.gameObject);
+        Engine.Frame();
+        Stage.Zombie(2, 0, 1);
+        Engine.Run(0.3f);
+        Assert.True(human == null);
+        Assert.Equal("BloodSplatter", twin.greenBloodSprite.GetComponent<Animator>().playedState);
+        Assert.Equal(0, counter.enemyCount);
+    }
+
+    [Fact]
+    public void ZombieCarriesAnItemUntilDeselectedAndLetsAnotherTakeIt()
+    {
+        Stage.Controls();
+        var first = Stage.Zombie(-4, 0, 0);
+        var second = Stage.Zombie(-4, 4, 0);
+        first.gameObject.AddComponent<ZombieItem>();
+        second.gameObject.AddComponent<ZombieItem>();
+        var item = Stage.Object("Item", 0, 0, "Item", 1, true).transform;
+        Engine.Frame();
+        DragBox(-5, 1, -3, -1);
+        Click(0, 0, 1);
+        Engine.Run(2);
+        Assert.Equal(first.transform, item.parent);
+        Click(0, -3, 1);
+        Engine.Run(2);
+        Assert.True(item.position.y < -2);
+        AssertAt(first.transform.position.x, first.transform.position.y, item);
+
+        DragBox(-5, 5, -3, 3);
+        Assert.Null(item.parent);
+        Click(0, -3, 1);
+        Engine.Run(3);
+        Assert.Equal(second.transform, item.parent);
+    }
+}
