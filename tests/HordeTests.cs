@@ -138,4 +138,53 @@ public class HordeTests : StageTest
         Engine.Run(3);
         Assert.Equal(second.transform, item.parent);
     }
+
+    [Fact]
+    public void HumansFleeFromALongerZombieComeToAShorterOneAndStopWhenItIsGone()
+    {
+        Stage.Controls();
+        var zombie = Stage.Zombie(0, 30, 1);
+        HumanMove Walker(float x, int power)
+        {
+            var human = Stage.Human(x, 0, null);
+            human.Power = power;
+            human.gameObject.AddComponent<Animator>();
+            var sense = human.gameObject.AddComponent<Collider2D>();
+            (sense.size, sense.isTrigger) = (new Vector2(6, 6), true);
+            var move = human.gameObject.AddComponent<HumanMove>();
+            move.WalkSpeed = 2;
+            return move;
+        }
+        var weak = Walker(3, 0);
+        var strong = Walker(-3, 5);
+        Engine.Frame();
+        zombie.transform.position = new Vector3(0, 0);
+        Engine.Run(0.5f);
+        Assert.True(weak.transform.position.x > 3.5f && strong.transform.position.x > -2.5f);
+        Assert.Equal(-1, weak.GetComponent<Animator>().GetFloat("Direction_X"), 0.01f);
+        Engine.Run(1);
+        Assert.True(zombie == null);
+        var stopped = weak.transform.position.x;
+        Engine.Run(0.5f);
+        Assert.Equal(stopped, weak.transform.position.x);
+    }
+
+    [Fact]
+    public void PotTurnsTheFirstZombieIntoAWolfThatBringsTwoZombiesFromABrick()
+    {
+        Stage.Controls();
+        var wolf = Stage.Prefab("WolfZombie", "Zombie", 1);
+        wolf.AddComponent<WolfZombie>().Zombie = Stage.Prefab("Zombie", "Zombie");
+        Stage.Object("Nabe", 0, 0, size: 1).AddComponent<Nabe>().WolfZombie = wolf;
+        Stage.Object("Renga", 0, 5, "Renga", 1);
+        var first = Stage.Zombie(0, 0, 0);
+        Engine.Frame();
+        Assert.True(first == null);
+        var second = Stage.Zombie(0, 0, 0);
+        Engine.Run(0.3f);
+        Assert.True(second != null);
+        GameObject.Find("WolfZombie(Clone)").transform.position = new Vector3(0, 5);
+        Engine.Frame();
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("Zombie").Count(z => z.name == "Zombie(Clone)"));
+    }
 }
