@@ -22,6 +22,20 @@ public abstract class StageTest
         Assert.Equal(y, c.transform.position.y, 0.01f);
     }
 
+    // A canvas with its sound, whose bubble prefab holds a Text.
+    protected static DialogueTrigger Canvas()
+    {
+        var canvas = Stage.Object("Canvas");
+        canvas.AddComponent<AudioSource>();
+        var dialogue = canvas.AddComponent<DialogueTrigger>();
+        dialogue.initialHeight = 100;
+        dialogue.fukiPrefab = Stage.Prefab("Fukidashi");
+        Stage.Object("Text").AddComponent<UnityEngine.UI.Text>().transform.parent = dialogue.fukiPrefab.transform;
+        return dialogue;
+    }
+
+    protected static float Height(string flag) => GameObject.Find(flag + "fukidashi").transform.position.y;
+
     // A left drag from one world point to another, one frame a step.
     protected static void DragBox(float x0, float y0, float x1, float y1)
     {
