@@ -31,6 +31,9 @@ namespace UnityEngine
             var pair = Engine.Pair(collider1, collider2);
             if (ignore) Engine.ignored.Add(pair); else Engine.ignored.Remove(pair);
         }
+
+        public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2) =>
+            Engine.ignored.Contains(Engine.Pair(collider1, collider2));
     }
 
     // Sees the box orthographicSize high on each side of its position and 1920 / 1080 times that wide.
