@@ -16,8 +16,7 @@ public class GimmickTests : StageTest
         Engine.Run(seconds);
     }
 
-    static int Count(string name) => GameObject.FindGameObjectsWithTag("Untagged").Count(o => o.name == name + "(Clone)")
-        + GameObject.FindGameObjectsWithTag("Zombie").Count(o => o.name == name + "(Clone)");
+    static int Count(string name) => GameObject.FindGameObjectsWithTag("Untagged").Count(o => o.name == name + "(Clone)");
 
     static bool Ignored(Component a, string b) => Physics2D.GetIgnoreCollision(a.GetComponent<Collider2D>(), GameObject.Find(b).GetComponent<Collider2D>());
 

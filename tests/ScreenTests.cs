@@ -31,20 +31,12 @@ public class ScreenTests : StageTest
     public void BubblesStackUpToThreeAndCloseTheGapWhenOneIsDeleted()
     {
         var canvas = Canvas();
-        T Wired<T>(string flag) where T : Component, new()
-        {
-            var g = Stage.Object(flag + "Button");
-            g.AddComponent<Button>();
-            var script = g.AddComponent<T>();
-            (script as dynamic).m_YourButton = g.GetComponent<Button>();
-            (script as dynamic).canvas = canvas.gameObject;
-            (script as dynamic).flag = flag;
-            return script;
-        }
-        Wired<buttonAddDia>("a").message = "はじめ";
-        Wired<buttonDelDia>("b");
+        var add = Stage.Object("aButton").AddComponent<buttonAddDia>();
+        (add.m_YourButton, add.canvas, add.flag, add.message) = (add.gameObject.AddComponent<Button>(), canvas.gameObject, "a", "はじめ");
+        var delete = Stage.Object("bButton").AddComponent<buttonDelDia>();
+        (delete.m_YourButton, delete.canvas, delete.flag) = (delete.gameObject.AddComponent<Button>(), canvas.gameObject, "b");
         Engine.Frame();
-        GameObject.Find("aButton").GetComponent<Button>().onClick.Invoke();
+        add.m_YourButton.onClick.Invoke();
         var first = GameObject.Find("afukidashi");
         Assert.Equal((canvas.transform, 100f), (first.transform.parent, first.transform.position.y));
         Assert.Equal("はじめ", first.GetComponentInChildren<Text>().text);
@@ -56,7 +48,7 @@ public class ScreenTests : StageTest
         Assert.Equal((360f, 230f, 100f), (Height("a"), Height("b"), Height("c")));
         Assert.False(canvas.SearchFlag("d"));
 
-        GameObject.Find("bButton").GetComponent<Button>().onClick.Invoke();
+        delete.m_YourButton.onClick.Invoke();
         canvas.DeleteDialogue("unknown");
         Engine.Frame();
         Assert.Equal((230f, 100f), (Height("a"), Height("c")));
