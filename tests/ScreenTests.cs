@@ -53,6 +53,10 @@ public class ScreenTests : StageTest
         Engine.Frame();
         Assert.Equal((230f, 100f), (Height("a"), Height("c")));
         Assert.True(canvas.SearchFlag("a") && !canvas.SearchFlag("b"));
+        canvas.TriggerDialogue("d", "4");
+        canvas.DeleteDialogue("d");
+        Engine.Frame();
+        Assert.Equal((230f, 100f), (Height("a"), Height("c")));
         canvas.DeleteAllDialogue();
         Engine.Frame();
         Assert.Equal(0, canvas.transform.childCount);
@@ -174,8 +178,10 @@ public class ScreenTests : StageTest
         Object.Destroy(zombie.gameObject);
         Engine.Run(0.2f);
         Assert.Equal("FadeOut", fade.GetComponent<Animator>().playedState);
-        Assert.False(select.enabled || canvas.SearchFlag("a") || fade.transform.GetChild(0).gameObject.activeSelf);
-        Engine.Run(1);
+        Assert.False(select.enabled || canvas.SearchFlag("a"));
+        Engine.Run(0.9f);
+        Assert.False(fade.transform.GetChild(0).gameObject.activeSelf);
+        Engine.Frame();
         Assert.True(fade.transform.GetChild(0).gameObject.activeSelf && fade.transform.GetChild(1).gameObject.activeSelf);
         over.RestartGame();
         Engine.Frame();
