@@ -33,6 +33,7 @@ public class GimmickTests : StageTest
         (brick.One, brick.Two) = (straw.One, straw.Two);
         At<Ball>("Ball", 20, -10, tag: "Ball");
         var whole = At<Renga>("Renga", 20, -10);
+        (whole.One, whole.Two) = (straw.One, straw.Two);
         var zombie = Stage.Zombie(20, 0, 0);
         Engine.Run(0.3f);
         Assert.True(straw != null && !ball.flag);

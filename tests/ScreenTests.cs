@@ -111,6 +111,7 @@ public class ScreenTests : StageTest
         Check("loc", "late");
         zombie.transform.position = new Vector3(0, 30);
         Engine.Frame();
+        Check("late");
         camera.position = new Vector3(40, 0, -10);
         Engine.Frame();
         Check();
@@ -122,7 +123,7 @@ public class ScreenTests : StageTest
         DragBox(-5, 1, -3, -1);
         Check("sel");
         Object.Destroy(victim);
-        Engine.Frame();
+        Engine.Run(0.2f);
         Check("inf");
         zombie.Power = 5;
         Engine.Frame();
