@@ -45,8 +45,7 @@ namespace UnityEngine
         public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera")
             .Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 
-        internal static IEnumerable<Camera> all => Engine.objects.Where(o => o.activeInHierarchy)
-            .SelectMany(o => o.components.OfType<Camera>()).Where(c => c.enabled);
+        internal static IEnumerable<Camera> all => Engine.Live<Camera>().Where(c => c.enabled);
 
         float halfWidth => orthographicSize * ScreenWidth / ScreenHeight;
 
