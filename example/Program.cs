@@ -20,23 +20,15 @@ public static class Program
         Engine.Frame();
         Console.WriteLine("Stage " + SceneManager.GetActiveScene().name + ": " + counter.GetComponent<UnityEngine.UI.Text>().text);
 
-        Input.mousePosition = Stage.Screen(-5, 1);
-        Input.PressMouse(0);
-        Engine.Frame();
-        Input.mousePosition = Stage.Screen(-3, -1);
-        Engine.Frame();
-        Input.ReleaseMouse(0);
-        Engine.Frame();
+        Stage.DragBox(-5, 1, -3, -1);
         var selected = GameObject.Find("Zombies").transform.Cast<Transform>().Select(t => t.name);
         Console.WriteLine("Selected: " + string.Join(", ", selected));
 
         foreach (var (x, y) in new[] { (3f, 2f), (3f, -2f) })
         {
-            Input.mousePosition = Stage.Screen(x, y);
-            Input.PressMouse(1);
-            Input.ReleaseMouse(1);
             Console.WriteLine("Right click at (" + x + ", " + y + ")");
             var before = counter.enemyCount;
+            Stage.Click(x, y, 1);
             for (int i = 0; i < 50 && counter.enemyCount == before; i++) Engine.Frame();
             Console.WriteLine("Infected: " + counter.GetComponent<UnityEngine.UI.Text>().text);
         }

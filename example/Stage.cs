@@ -85,4 +85,25 @@ public static class Stage
         human.kansenEffect = effect;
         return human;
     }
+
+    // A press and release of a mouse button at a world point, then one frame.
+    public static void Click(float x, float y, int button)
+    {
+        Input.mousePosition = Screen(x, y);
+        Input.PressMouse(button);
+        Input.ReleaseMouse(button);
+        Engine.Frame();
+    }
+
+    // A left drag from one world point to another, one frame a step.
+    public static void DragBox(float x0, float y0, float x1, float y1)
+    {
+        Input.mousePosition = Screen(x0, y0);
+        Input.PressMouse(0);
+        Engine.Frame();
+        Input.mousePosition = Screen(x1, y1);
+        Engine.Frame();
+        Input.ReleaseMouse(0);
+        Engine.Frame();
+    }
 }

@@ -31,7 +31,7 @@ public class HordeTests : StageTest
         Assert.Equal(zombie.SelectedColor, zombie.GetComponent<SpriteRenderer>().color);
         Assert.Equal(3, zombie.getZombieLength());
 
-        DragBox(0, 4, 1, 3);
+        Stage.DragBox(0, 4, 1, 3);
         Engine.Frame();
         Assert.False(zombie.getSelected() || far.getSelected());
         Assert.Null(zombie.transform.parent);
@@ -46,15 +46,15 @@ public class HordeTests : StageTest
         var stayer = Stage.Zombie(-4, 3, 0);
         Stage.Object("Wall", 3.5f, -3, "Wall", 1);
         Engine.Frame();
-        DragBox(-5, 1, -3, -1);
-        Click(4, 0, 1);
+        Stage.DragBox(-5, 1, -3, -1);
+        Stage.Click(4, 0, 1);
         Engine.Run(3);
         AssertAt(3.5f, 0, walker);
         var animator = walker.GetComponent<Animator>();
         Assert.Equal((1f, 0f), (animator.GetFloat("Direction_X"), animator.GetFloat("Direction_Y")));
         AssertAt(-4, 3, stayer);
 
-        Click(3.5f, -8, 1);
+        Stage.Click(3.5f, -8, 1);
         Engine.Run(3);
         AssertAt(3.5f, -2.5f, walker);
     }
@@ -69,8 +69,8 @@ public class HordeTests : StageTest
         var blood = human.greenBloodSprite.GetComponent<Animator>();
         var zombie = Stage.Zombie(-2, 0, 1);
         Engine.Frame();
-        DragBox(-3, 1, -1, -1);
-        Click(2, 0, 1);
+        Stage.DragBox(-3, 1, -1, -1);
+        Stage.Click(2, 0, 1);
         Engine.Run(0.8f);
         Assert.True(human == null && zombie != null);
         Assert.Equal("BloodSplatter", blood.playedState);
@@ -123,18 +123,18 @@ public class HordeTests : StageTest
         second.gameObject.AddComponent<ZombieItem>();
         var item = Stage.Object("Item", 0, 0, "Item", 1, true).transform;
         Engine.Frame();
-        DragBox(-5, 1, -3, -1);
-        Click(0, 0, 1);
+        Stage.DragBox(-5, 1, -3, -1);
+        Stage.Click(0, 0, 1);
         Engine.Run(2);
         Assert.Equal(first.transform, item.parent);
-        Click(0, -3, 1);
+        Stage.Click(0, -3, 1);
         Engine.Run(2);
         Assert.True(item.position.y < -2);
         AssertAt(first.transform.position.x, first.transform.position.y, item);
 
-        DragBox(-5, 5, -3, 3);
+        Stage.DragBox(-5, 5, -3, 3);
         Assert.Null(item.parent);
-        Click(0, -3, 1);
+        Stage.Click(0, -3, 1);
         Engine.Run(3);
         Assert.Equal(second.transform, item.parent);
     }

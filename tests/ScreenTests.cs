@@ -120,7 +120,7 @@ public class ScreenTests : StageTest
         Check("seen");
         camera.position = new Vector3(0, 0, -10);
         zombie.transform.position = new Vector3(-4, 0);
-        DragBox(-5, 1, -3, -1);
+        Stage.DragBox(-5, 1, -3, -1);
         Check("sel");
         Object.Destroy(victim);
         Engine.Run(0.2f);
