@@ -10,6 +10,7 @@ public class HumanHit : MonoBehaviour {
     public GameObject enemyCounterObject;
     public GameObject greenBloodSprite;
     public GameObject kansenEffect;
+    bool infected;
 
     // Use this for initialization
     void Start () {
@@ -24,6 +25,12 @@ public class HumanHit : MonoBehaviour {
         }
     }
     public void getZombie() {
+        // Once per human: its destroy waits for the end of the frame, and spores or zombies may
+        // call again before then.
+        if (infected) {
+            return;
+        }
+        infected = true;
         // Skips the blood animation if the sprite has no Animator.
         if(greenBloodSprite.GetComponent<Animator>()){
             greenBloodSprite.GetComponent<Animator>().Play("BloodSplatter");

@@ -282,7 +282,8 @@ public class GimmickTests : StageTest
         At<Kinoko>("Kinoko", 0, 30, true).Houshi = spores;
         var humans = new[] { Stage.Human(0, 40, counter), Stage.Human(1, 41, counter) };
         var weak = Stage.Zombie(-5, 0, 1);
-        var zombies = new[] { 0, 10, 20, 30 }.Select(y => Stage.Zombie(-10, y, 2)).ToArray();
+        // Two zombies entering the mushroom together bring two spore clouds over the same humans.
+        var zombies = new[] { 0, 10, 20, 30, 30 }.Select(y => Stage.Zombie(-10, y, 2)).ToArray();
         Engine.Frame();
         Move(weak, 0, 0, 0.2f);
         Assert.True(house != null);
