@@ -27,7 +27,6 @@ public class DialogueTrigger : MonoBehaviour
         {
             //吹き出しを生成
             //生成する前に、前のフキダシを１３０上げる
-            float FukidashiHeight = initialHeight;
             // Moves each older bubble up 130 units, so the newest one always sits at
             // initialHeight. With two shown, the older goes from +130 to +260.
             for (int i = 1; i <= fukiCounter; i++)
@@ -119,10 +118,9 @@ public class DialogueTrigger : MonoBehaviour
         {
             if (fukiDashi[i] != null)
             {
-                GameObject canvasChild = fukiDashi[i];
                 // Destroy takes effect at the end of the frame, but the list is cleared at once so
                 // searches no longer find the bubbles.
-                Destroy(canvasChild);
+                Destroy(fukiDashi[i]);
             }
         }
         fukiDashi.Clear();                    //リストを空にする

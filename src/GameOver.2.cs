@@ -24,9 +24,8 @@ public class GameOver : MonoBehaviour
 
     public void RestartScene()
     {
-        string str = SceneManager.GetActiveScene().name;
         // Reloads the current scene by name, which resets all state in it.
-        SceneManager.LoadScene(str);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name);
     }
 
     public void RestartGame()

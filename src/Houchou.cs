@@ -27,8 +27,8 @@ public class Houchou : MonoBehaviour {
                 // Zombies that belong to a group are left whole.
                 if (other.transform.parent == null)
                 {
-                    Instantiate(RightZombie, (other.transform).position, Quaternion.identity);
-                    Instantiate(LeftZombie, (other.transform).position, Quaternion.identity);
+                    Instantiate(RightZombie, other.transform.position, Quaternion.identity);
+                    Instantiate(LeftZombie, other.transform.position, Quaternion.identity);
                     Destroy(other.gameObject);
                 }
             }

@@ -26,7 +26,7 @@ public class ZombieSelected : MonoBehaviour
         m_Anim.SetFloat("Direction_X", 0);
         m_Anim.SetFloat("Direction_Y", 1);
 
-        GameObject spark = Instantiate(particlePrefab, gameObject.transform);
+        Instantiate(particlePrefab, gameObject.transform);
     }
 
     // Update is called once per frame
