@@ -20,8 +20,8 @@ public class CandyHouse : MonoBehaviour
         {
             // The candy is placed 1 unit to the right of the zombie and made its child, so it
             // travels with the zombie.
-            GameObject canv = Instantiate(candy, new Vector2(other.transform.position.x + 1, other.transform.position.y), other.transform.rotation);
-            canv.transform.parent = other.transform;
+            GameObject newCandy = Instantiate(candy, new Vector2(other.transform.position.x + 1, other.transform.position.y), other.transform.rotation);
+            newCandy.transform.parent = other.transform;
             gotCandy = true;
         }
     }

@@ -12,9 +12,9 @@ public class GameOver : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        GameObject[] game = GameObject.FindGameObjectsWithTag("Zombie");
+        GameObject[] zombies = GameObject.FindGameObjectsWithTag("Zombie");
 
-        if(game.Length <= 0)
+        if(zombies.Length <= 0)
         {
             // Runs every frame while no zombie is left; only the first activation sets off the
             // fade's OnEnable.
